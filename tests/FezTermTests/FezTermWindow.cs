@@ -1,0 +1,160 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using FezTerm;
+using Xunit;
+
+namespace FezTermTests
+{
+    /// <summary>
+    /// The real MainForm, run on its own UI thread under Xvfb, with a LYNC_CONTACTS file that the
+    /// test writes. Private controls are reached by reflection and used on the UI thread.
+    /// </summary>
+    public sealed class FezTermWindow : IDisposable
+    {
+        public const string Self = "sip:you@example.com\t3500\tAvailable\t+1 555 0100";
+        public MainForm Form;
+        public readonly string ContactsPath = Path.GetTempFileName();
+        public readonly Thread Ui;
+
+        public FezTermWindow(params string[] contactLines)
+        {
+            File.WriteAllLines(ContactsPath, contactLines.Length > 0 ? contactLines : new[] { Self });
+            Environment.SetEnvironmentVariable("LYNC_CONTACTS", ContactsPath);
+            var shown = new ManualResetEvent(false);
+            Ui = new Thread(() =>
+            {
+                Form = new MainForm();
+                Form.Shown += (s, e) => shown.Set();
+                Application.Run(Form);
+            });
+            Ui.SetApartmentState(ApartmentState.STA);
+            Ui.Start();
+            Assert.True(shown.WaitOne(30000), "the window did not open");
+        }
+
+        /// <summary>
+        /// Assigns colleagues to contact2, contact3, … as FezTerm.exe.config would.
+        /// </summary>
+        public static void AssignContacts(params string[] addresses)
+        {
+            for (int i = 2; i <= 25; i++)
+                Settings["contact" + i] = i - 2 < addresses.Length ? addresses[i - 2] : "";
+        }
+
+        /// <summary>
+        /// FezTerm's Settings.Default.
+        /// </summary>
+        public static System.Configuration.ApplicationSettingsBase Settings
+        {
+            get
+            {
+                var settings = typeof(MainForm).Assembly.GetType("FezTerm.Properties.Settings");
+                return (System.Configuration.ApplicationSettingsBase)settings.GetProperty("Default").GetValue(null);
+            }
+        }
+
+        public T On<T>(Func<T> f)
+        {
+            return (T)Form.Invoke(f);
+        }
+
+        public void On(Action a)
+        {
+            Form.Invoke(a);
+        }
+
+        public T Get<T>(string field)
+        {
+            return Get<T>(Form, field);
+        }
+
+        public static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public string Log
+        {
+            get { return On(() => Get<RichTextBox>("richTextBox1").Text); }
+        }
+
+        public string Status
+        {
+            get { return On(() => Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text); }
+        }
+
+        public void WaitFor(Func<bool> condition, string what)
+        {
+            for (int i = 0; i < 150 && !condition(); i++) Thread.Sleep(100);
+            Assert.True(condition(), what + "; the log:\n" + Log);
+        }
+
+        public void WaitForLog(string text)
+        {
+            WaitFor(() => Log.Contains(text), "no '" + text + "' in the log");
+        }
+
+        public void Connect(string port)
+        {
+            On(() =>
+            {
+                Get<ComboBox>("comboBox1").SelectedItem = port;
+                Get<Button>("btnConnect").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Types the text into the command box, then presses Enter.
+        /// </summary>
+        public void Type(string text)
+        {
+            On(() =>
+            {
+                var tbCmd = Get<TextBox>("tbCmd");
+                tbCmd.Text = text;
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(tbCmd, new object[] { new KeyPressEventArgs('\r') });
+            });
+        }
+
+        /// <summary>
+        /// Clicks a menu item; a dialog it opens is left open.
+        /// </summary>
+        public void Click(string menuItem)
+        {
+            Form.BeginInvoke(new Action(() => Get<ToolStripMenuItem>(menuItem).PerformClick()));
+        }
+
+        public static T OpenForm<T>() where T : Form
+        {
+            for (int i = 0; i < 150; i++)
+            {
+                var form = Application.OpenForms.Cast<Form>().OfType<T>().FirstOrDefault();
+                if (form != null && form.IsHandleCreated && form.Visible) return form;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("no " + typeof(T).Name + " opened");
+        }
+
+        /// <summary>
+        /// Presses a button of a dialog, on the dialog's own thread.
+        /// </summary>
+        public static void Press(Form dialog, string button)
+        {
+            dialog.Invoke(new Action(() => Get<Button>(dialog, button).PerformClick()));
+            for (int i = 0; i < 100 && dialog.Visible; i++) Thread.Sleep(100);
+        }
+
+        public void Dispose()
+        {
+            if (Ui.IsAlive) Form.BeginInvoke(new Action(() => Form.Close()));
+            Ui.Join(10000);
+            AssignContacts();
+            File.Delete(ContactsPath);
+        }
+    }
+}
