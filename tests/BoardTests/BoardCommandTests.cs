@@ -112,7 +112,7 @@ namespace BoardTests
         public void UnknownCommandEchoesTheTextAsTyped()
         {
             using (var board = new BoardProcess())
-                Assert.Equal("'Hello Fez' is an unknown command sent to the Fez", board.Send("Hello Fez"));
+                Assert.Equal("'Grüße an Fez' is an unknown command sent to the Fez", board.Send("Grüße an Fez"));
         }
 
         [Fact]

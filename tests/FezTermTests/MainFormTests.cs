@@ -224,6 +224,30 @@ namespace FezTermTests
         }
 
         [Fact]
+        public void ReplyFailuresAndAVanishedPortAreLogged()
+        {
+            using (var board = Pty.PlayedByTest())
+            using (var w = new FezTermWindow())
+            {
+                w.Connect(board.Link);
+                Assert.Equal("1available", board.Receive());
+
+                // With no Lync client, MainForm's reply handler throws: logged, and reading goes on.
+                Environment.SetEnvironmentVariable("LYNC_CONTACTS", null);
+                board.Send("first reply");
+                w.WaitForLog("No Lync client is running");
+                Environment.SetEnvironmentVariable("LYNC_CONTACTS", w.ContactsPath);
+                board.Send("second reply");
+                w.WaitForLog("second reply");
+                Assert.DoesNotContain("first reply", w.Log);
+
+                board.Dispose();
+                w.WaitForLog("The port " + board.Link + " has closed.");
+                Assert.Equal("Connected", w.Status);
+            }
+        }
+
+        [Fact]
         public void DisconnectSendsOffAndClosesThePort()
         {
             using (var board = Pty.PlayedByTest())

@@ -18,6 +18,7 @@ namespace FezTermTests
 
         public readonly string Link;
         private readonly Process socat;
+        private bool disposed;
 
         public static Pty WithBoard()
         {
@@ -77,6 +78,8 @@ namespace FezTermTests
 
         public void Dispose()
         {
+            if (disposed) return;
+            disposed = true;
             if (!socat.HasExited)
             {
                 // socat removes its link and ends the board program when it is terminated.
