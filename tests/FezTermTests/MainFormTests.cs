@@ -83,11 +83,13 @@ namespace FezTermTests
         {
             using (var w = new FezTermWindow())
             {
+                var log = w.Log;
                 w.On(() =>
                 {
                     w.Get<ComboBox>("comboBox1").SelectedIndex = -1;
                     w.Get<Button>("btnConnect").PerformClick();
                 });
+                Assert.Equal(log, w.Log);
                 Assert.Equal("Disconnected", w.Status);
                 Assert.False(w.Get<bool>("connected"));
                 Assert.Null(w.Get<FezTermClient>("client"));
