@@ -6,6 +6,7 @@ namespace CommunicatorAPI
 {
     using System;
     using System.Collections;
+    using System.Collections.Generic;
     using System.IO;
 
     public interface IMessengerWindow
@@ -45,7 +46,7 @@ namespace CommunicatorAPI
         /// <summary>
         /// The file's contacts as their tab-separated fields; the first is the signed-in user.
         /// </summary>
-        internal static IEnumerable ReadContacts()
+        internal static IEnumerable<string[]> ReadContacts()
         {
             foreach (string line in File.ReadAllLines(Environment.GetEnvironmentVariable("LYNC_CONTACTS")))
                 if (line.Trim().Length > 0) yield return line.Split('\t');
