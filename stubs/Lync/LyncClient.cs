@@ -21,12 +21,7 @@ namespace Microsoft.Lync.Model
         {
             this.path = path;
             ContactManager = new ContactManager(path);
-            string selfUri = null;
-            foreach (string line in ReadLines())
-            {
-                selfUri = selfUri ?? line.Split('\t')[0];
-                ContactManager.Contacts.Add(line.Split('\t')[0], new Contact(line));
-            }
+            string selfUri = ReadContacts(new List<Contact>());
             if (selfUri == null)
                 throw new InvalidOperationException("The contacts file " + path + " holds no signed-in user.");
             Self = new Self(this, ContactManager.Contacts[selfUri]);
@@ -58,10 +53,31 @@ namespace Microsoft.Lync.Model
             }
         }
 
-        private IEnumerable<string> ReadLines()
+        /// <summary>
+        /// Reads the file: adds the contacts not known yet and updates the lines of known ones,
+        /// collecting those whose line changed. Returns the first URI, the signed-in user's.
+        /// </summary>
+        private string ReadContacts(List<Contact> changed)
         {
-            foreach (string line in File.ReadAllLines(path))
-                if (line.Trim().Length > 0) yield return line;
+            string firstUri = null;
+            lock (ContactManager.Contacts)
+            {
+                foreach (string line in File.ReadAllLines(path))
+                {
+                    if (line.Trim().Length == 0) continue;
+                    Contact contact;
+                    string uri = line.Split('\t')[0];
+                    firstUri = firstUri ?? uri;
+                    if (!ContactManager.Contacts.TryGetValue(uri, out contact))
+                        ContactManager.Contacts.Add(uri, new Contact(line));
+                    else if (contact.Line != line)
+                    {
+                        contact.Line = line;
+                        changed.Add(contact);
+                    }
+                }
+            }
+            return firstUri;
         }
 
         /// <summary>
@@ -76,21 +92,7 @@ namespace Microsoft.Lync.Model
                 var changed = new List<Contact>();
                 try
                 {
-                    lock (ContactManager.Contacts)
-                    {
-                        foreach (string line in ReadLines())
-                        {
-                            Contact contact;
-                            string uri = line.Split('\t')[0];
-                            if (!ContactManager.Contacts.TryGetValue(uri, out contact))
-                                ContactManager.Contacts.Add(uri, new Contact(line));
-                            else if (contact.Line != line)
-                            {
-                                contact.Line = line;
-                                changed.Add(contact);
-                            }
-                        }
-                    }
+                    ReadContacts(changed);
                 }
                 catch (IOException)
                 {
