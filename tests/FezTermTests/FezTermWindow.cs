@@ -151,7 +151,7 @@ namespace FezTermTests
 
         public void Dispose()
         {
-            if (Ui.IsAlive) Form.BeginInvoke(new Action(() => Form.Close()));
+            if (Ui.IsAlive && Form.IsHandleCreated) Form.BeginInvoke(new Action(() => Form.Close()));
             Ui.Join(10000);
             AssignContacts();
             File.Delete(ContactsPath);

@@ -13,7 +13,7 @@ namespace FezTermTests
     public sealed class Pty : IDisposable
     {
         public static readonly string BoardExe = Path.Combine(
-            AppDomain.CurrentDomain.BaseDirectory, "FEZ_Mini_Lync_Christmas_Lights.exe");
+            Path.GetDirectoryName(typeof(Pty).Assembly.Location), "FEZ_Mini_Lync_Christmas_Lights.exe");
         private static int next = 10;
 
         public readonly string Link;
