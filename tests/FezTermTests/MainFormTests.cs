@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FezTerm;
 using Xunit;
@@ -310,6 +311,8 @@ namespace FezTermTests
         [Fact]
         public void OptionsChangeTheOutputColoursAndFont()
         {
+            // A regular font, whatever an earlier run saved.
+            FezTermWindow.Settings["OutputFont"] = new Font(FontFamily.GenericMonospace, 10f);
             using (var w = new FezTermWindow())
             {
                 var box = w.Get<RichTextBox>("richTextBox1");
@@ -327,12 +330,32 @@ namespace FezTermTests
                 {
                     FezTermWindow.Get<ColorDialog>(options, "backColorDialog").Color = Color.Navy;
                     FezTermWindow.Get<ColorDialog>(options, "foreColorDialog").Color = Color.Yellow;
-                    FezTermWindow.Get<FontDialog>(options, "fontDialog").Font = new Font(FontFamily.GenericMonospace, 12f);
                 }));
+
+                // The font as a user takes it: Font..., Bold in the font dialog's own list, its OK.
+                var fontDialog = FezTermWindow.Get<FontDialog>(options, "fontDialog");
+                var fontForm = (Form)typeof(CommonDialog).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fontDialog);
+                options.BeginInvoke(new Action(() => FezTermWindow.Get<Button>(options, "btnFont").PerformClick()));
+                w.WaitFor(() => w.On(() => fontForm.Visible), "the font dialog did not open");
+                var sample = FezTermWindow.Get<Label>(options, "lblSample");
+                options.Invoke(new Action(() =>
+                {
+                    var styles = FezTermWindow.Get<ListBox>(fontDialog, "fontstyleListBox");
+                    styles.SelectedIndex = styles.Items.IndexOf("Bold");
+                }));
+                // The sample stays paintable while the font dialog is open.
+                Assert.True(w.On(() => sample.Font.GetHeight()) > 0);
+                options.Invoke(new Action(() => FezTermWindow.Get<Button>(fontDialog, "okButton").PerformClick()));
+                w.WaitFor(() => !w.On(() => fontForm.Visible), "the font dialog did not close");
+                Assert.True(w.On(() => sample.Font.GetHeight()) > 0);
+                Assert.Equal(FontStyle.Bold, w.On(() => sample.Font.Style));
+
                 FezTermWindow.Press(options, "btnOK");
                 Assert.Equal(Color.Navy, w.On(() => box.BackColor));
                 Assert.Equal(Color.Yellow, w.On(() => box.ForeColor));
-                Assert.Equal(12f, w.On(() => box.Font.Size));
+                Assert.True(w.On(() => box.Font.GetHeight()) > 0);
+                Assert.Equal(FontStyle.Bold, w.On(() => box.Font.Style));
+                Assert.Equal(FontStyle.Bold, ((Font)FezTermWindow.Settings["OutputFont"]).Style);
                 Assert.Equal(Color.Navy, (Color)FezTermWindow.Settings["BackColor"]);
             }
         }

@@ -25,7 +25,8 @@ namespace FezTerm
         {
             lblSample.BackColor = backColorDialog.Color;
             lblSample.ForeColor = foreColorDialog.Color;
-            lblSample.Font = fontDialog.Font;
+            // A copy: the font dialog disposes its own Font whenever the user changes the font in it.
+            lblSample.Font = new System.Drawing.Font(fontDialog.Font, fontDialog.Font.Style);
         }
 
         private void btnBackColor_Click(object sender, EventArgs e)
