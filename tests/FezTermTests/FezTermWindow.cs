@@ -59,12 +59,22 @@ namespace FezTermTests
 
         public T On<T>(Func<T> f)
         {
-            return (T)Form.Invoke(f);
+            return On(Form, f);
         }
 
         public void On(Action a)
         {
-            Form.Invoke(a);
+            On<object>(Form, () => { a(); return null; });
+        }
+
+        /// <summary>
+        /// Runs f on the control's UI thread; a frozen thread fails the test instead of hanging it.
+        /// </summary>
+        public static T On<T>(Control control, Func<T> f)
+        {
+            var call = control.BeginInvoke(f);
+            if (!call.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException("the window's UI thread froze");
+            return (T)control.EndInvoke(call);
         }
 
         public T Get<T>(string field)
@@ -145,7 +155,7 @@ namespace FezTermTests
         /// </summary>
         public static void Press(Form dialog, string button)
         {
-            dialog.Invoke(new Action(() => Get<Button>(dialog, button).PerformClick()));
+            On<object>(dialog, () => { Get<Button>(dialog, button).PerformClick(); return null; });
             for (int i = 0; i < 100 && dialog.Visible; i++) Thread.Sleep(100);
         }
 

@@ -196,13 +196,22 @@ namespace FezTermTests
                 w.Connect(board.Link);
                 Assert.Equal("1available", board.Receive());
 
-                // Available: publishes Busy and the note, sends the activity, shows the notice.
+                // Available: publishes Busy and the note, sends the activity, shows the notice on
+                // the window's own UI thread.
                 board.Send("pushevent");
                 Assert.Equal("Available", board.Receive());
-                FezTermWindow.Press(FezTermWindow.OpenForm<PushedButton>(), "okButton");
+                var notice = FezTermWindow.OpenForm<PushedButton>();
+                Assert.False(w.On(() => notice.InvokeRequired), "the notice runs on another UI thread");
+                // While it is open, the published change and the user's own next one are logged
+                // and sent.
+                Assert.Equal("1busy", board.Receive());
                 Assert.Equal("sip:you@example.com\t6500\tBusy\t+1 555 0100\tTalking to someone in my office",
                     File.ReadAllLines(w.ContactsPath)[0]);
+                SetSelf(w, "6500", "In a call");
                 Assert.Equal("1busy", board.Receive());
+                w.WaitForLog("Old Status: Busy\nIn a call\n");
+                Assert.True(w.On(() => notice.Visible));
+                FezTermWindow.Press(notice, "okButton");
 
                 // Busy: only the notice.
                 board.Send("pushevent");
@@ -338,14 +347,14 @@ namespace FezTermTests
                 options.BeginInvoke(new Action(() => FezTermWindow.Get<Button>(options, "btnFont").PerformClick()));
                 w.WaitFor(() => w.On(() => fontForm.Visible), "the font dialog did not open");
                 var sample = FezTermWindow.Get<Label>(options, "lblSample");
-                options.Invoke(new Action(() =>
+                w.On(() =>
                 {
                     var styles = FezTermWindow.Get<ListBox>(fontDialog, "fontstyleListBox");
                     styles.SelectedIndex = styles.Items.IndexOf("Bold");
-                }));
+                });
                 // The sample stays paintable while the font dialog is open.
                 Assert.True(w.On(() => sample.Font.GetHeight()) > 0);
-                options.Invoke(new Action(() => FezTermWindow.Get<Button>(fontDialog, "okButton").PerformClick()));
+                w.On(() => FezTermWindow.Get<Button>(fontDialog, "okButton").PerformClick());
                 w.WaitFor(() => !w.On(() => fontForm.Visible), "the font dialog did not close");
                 Assert.True(w.On(() => sample.Font.GetHeight()) > 0);
                 Assert.Equal(FontStyle.Bold, w.On(() => sample.Font.Style));

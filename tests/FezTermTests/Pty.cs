@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace FezTermTests
 {
@@ -65,15 +66,21 @@ namespace FezTermTests
         /// </summary>
         public string Receive()
         {
-            var message = new MemoryStream();
-            var output = socat.StandardOutput.BaseStream;
-            int b;
-            while ((b = output.ReadByte()) != 255)
+            var read = Task.Run(() =>
             {
-                if (b < 0) throw new EndOfStreamException("the pty closed");
-                message.WriteByte((byte)b);
-            }
-            return Encoding.UTF8.GetString(message.ToArray());
+                var message = new MemoryStream();
+                var output = socat.StandardOutput.BaseStream;
+                int b;
+                while ((b = output.ReadByte()) != 255)
+                {
+                    if (b < 0) throw new EndOfStreamException("the pty closed");
+                    message.WriteByte((byte)b);
+                }
+                return Encoding.UTF8.GetString(message.ToArray());
+            });
+            // A frozen FezTerm fails the test instead of hanging it.
+            if (!read.Wait(15000)) throw new TimeoutException("FezTerm sent nothing");
+            return read.Result;
         }
 
         public void Dispose()

@@ -584,16 +584,15 @@ namespace FezTerm
                     client.WriteMessage(status);
                     {
                         // ShowDialog blocks this handler until the notice is closed. No further
-                        // replies are processed in this call until then.
-                        PushedButton onpushAlert = new PushedButton();
-                        onpushAlert.ShowDialog();
+                        // replies are processed in this call until then. It runs on the window's
+                        // own UI thread: a second UI thread over one X connection can deadlock.
+                        this.Invoke(new Action(() => { new PushedButton().ShowDialog(); }));
                     }
                 }
                 else if ((status == "6500") || (status == "7500"))
                 {
                     {
-                        PushedButton onpushAlert = new PushedButton();
-                        onpushAlert.ShowDialog();
+                        this.Invoke(new Action(() => { new PushedButton().ShowDialog(); }));
                     }
                 }
                 else if ((status == "12500") || (status == "15500") || (status == "18500"))
