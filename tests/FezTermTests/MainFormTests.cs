@@ -329,17 +329,17 @@ namespace FezTermTests
 
                 w.Click("optionsToolStripMenuItem");
                 var options = FezTermWindow.OpenForm<OptionsForm>();
-                options.Invoke(new Action(() => FezTermWindow.Get<ColorDialog>(options, "backColorDialog").Color = Color.Navy));
+                w.On(() => FezTermWindow.Get<ColorDialog>(options, "backColorDialog").Color = Color.Navy);
                 FezTermWindow.Press(options, "btnCancel");
                 Assert.Equal(before, w.On(() => box.BackColor));
 
                 w.Click("optionsToolStripMenuItem");
                 options = FezTermWindow.OpenForm<OptionsForm>();
-                options.Invoke(new Action(() =>
+                w.On(() =>
                 {
                     FezTermWindow.Get<ColorDialog>(options, "backColorDialog").Color = Color.Navy;
                     FezTermWindow.Get<ColorDialog>(options, "foreColorDialog").Color = Color.Yellow;
-                }));
+                });
 
                 // The font as a user takes it: Font..., Bold in the font dialog's own list, its OK.
                 var fontDialog = FezTermWindow.Get<FontDialog>(options, "fontDialog");
