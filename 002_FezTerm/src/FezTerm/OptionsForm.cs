@@ -29,27 +29,30 @@ namespace FezTerm
             lblSample.Font = new System.Drawing.Font(fontDialog.Font, fontDialog.Font.Style);
         }
 
+        // Each dialog's OK shows only its own value: a dialog keeps a pick even after its Cancel.
         private void btnBackColor_Click(object sender, EventArgs e)
         {
-            if (backColorDialog.ShowDialog(this) == DialogResult.OK) ShowSample();
+            if (backColorDialog.ShowDialog(this) == DialogResult.OK) lblSample.BackColor = backColorDialog.Color;
         }
 
         private void btnForeColor_Click(object sender, EventArgs e)
         {
-            if (foreColorDialog.ShowDialog(this) == DialogResult.OK) ShowSample();
+            if (foreColorDialog.ShowDialog(this) == DialogResult.OK) lblSample.ForeColor = foreColorDialog.Color;
         }
 
         private void btnFont_Click(object sender, EventArgs e)
         {
-            if (fontDialog.ShowDialog(this) == DialogResult.OK) ShowSample();
+            if (fontDialog.ShowDialog(this) == DialogResult.OK) lblSample.Font = new System.Drawing.Font(fontDialog.Font, fontDialog.Font.Style);
         }
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // The output box is bound to Settings, so these also write the new values there.
-            mainForm.OutputBackColor = backColorDialog.Color;
-            mainForm.OutputForeColor = foreColorDialog.Color;
-            mainForm.OutputFont = fontDialog.Font;
+            // The sample holds what the dialogs' OKs accepted. The output box's binding writes into
+            // Settings only what changed, and Save writes a setting never set as empty, so all three
+            // are set there too.
+            mainForm.OutputBackColor = Properties.Settings.Default.BackColor = lblSample.BackColor;
+            mainForm.OutputForeColor = Properties.Settings.Default.ForeColor = lblSample.ForeColor;
+            mainForm.OutputFont = Properties.Settings.Default.OutputFont = lblSample.Font;
             Properties.Settings.Default.Save();
             this.DialogResult = DialogResult.OK;
         }
