@@ -317,55 +317,88 @@ namespace FezTermTests
             }
         }
 
+        /// <summary>
+        /// Opens one of the Options dialogs with its button, picks in it on the UI thread, then
+        /// closes it with its own okButton or cancelButton.
+        /// </summary>
+        private static void InDialog(FezTermWindow w, OptionsForm options, string button, string dialog, Action<CommonDialog> pick, string close)
+        {
+            var d = FezTermWindow.Get<CommonDialog>(options, dialog);
+            var form = (Form)typeof(CommonDialog).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
+            options.BeginInvoke(new Action(() => FezTermWindow.Get<Button>(options, button).PerformClick()));
+            w.WaitFor(() => w.On(() => form.Visible), "the " + dialog + " did not open");
+            w.On(() => pick(d));
+            w.On(() => FezTermWindow.Get<Button>(d, close).PerformClick());
+            w.WaitFor(() => !w.On(() => form.Visible), "the " + dialog + " did not close");
+        }
+
+        /// <summary>
+        /// Clicks the colour dialog's swatch of that colour.
+        /// </summary>
+        private static Action<CommonDialog> Swatch(Color color)
+        {
+            return d =>
+            {
+                var swatches = FezTermWindow.Get<Control[]>(FezTermWindow.Get<Control>(d, "baseColorControl"), "smallColorControl");
+                var swatch = swatches.First(c => FezTermWindow.Get<Color>(c, "internalcolor") == color);
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(swatch, new object[] { EventArgs.Empty });
+            };
+        }
+
         [Fact]
         public void OptionsChangeTheOutputColoursAndFont()
         {
-            // A regular font, whatever an earlier run saved.
-            FezTermWindow.Settings["OutputFont"] = new Font(FontFamily.GenericMonospace, 10f);
+            // Fresh settings, as on a new machine: no user.config where Mono's settings provider keeps
+            // it (known once it has read it), so white, black and a regular font from the defaults.
+            FezTermWindow.Settings.Reload();
+            Assert.NotNull(FezTermWindow.Settings["BackColor"]);
+            var provider = Type.GetType("System.Configuration.CustomizableFileSettingsProvider, System");
+            File.Delete((string)provider.GetProperty("UserLocalFullPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+            FezTermWindow.Settings.Reload();
             using (var w = new FezTermWindow())
             {
                 var box = w.Get<RichTextBox>("richTextBox1");
-                var before = w.On(() => box.BackColor);
+                Action<CommonDialog> bold = d =>
+                {
+                    var styles = FezTermWindow.Get<ListBox>(d, "fontstyleListBox");
+                    styles.SelectedIndex = styles.Items.IndexOf("Bold");
+                };
 
+                // Red taken in the colour dialog, then Options' Cancel: nothing changes.
                 w.Click("optionsToolStripMenuItem");
                 var options = FezTermWindow.OpenForm<OptionsForm>();
-                w.On(() => FezTermWindow.Get<ColorDialog>(options, "backColorDialog").Color = Color.Navy);
+                InDialog(w, options, "btnBackColor", "backColorDialog", Swatch(Color.Red), "okButton");
                 FezTermWindow.Press(options, "btnCancel");
-                Assert.Equal(before, w.On(() => box.BackColor));
+                Assert.Equal(Color.White, w.On(() => box.BackColor));
 
+                // Red and Bold each cancelled in their dialogs, yellow text taken: Options' OK applies only the yellow.
                 w.Click("optionsToolStripMenuItem");
                 options = FezTermWindow.OpenForm<OptionsForm>();
-                w.On(() =>
-                {
-                    FezTermWindow.Get<ColorDialog>(options, "backColorDialog").Color = Color.Navy;
-                    FezTermWindow.Get<ColorDialog>(options, "foreColorDialog").Color = Color.Yellow;
-                });
-
-                // The font as a user takes it: Font..., Bold in the font dialog's own list, its OK.
-                var fontDialog = FezTermWindow.Get<FontDialog>(options, "fontDialog");
-                var fontForm = (Form)typeof(CommonDialog).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fontDialog);
-                options.BeginInvoke(new Action(() => FezTermWindow.Get<Button>(options, "btnFont").PerformClick()));
-                w.WaitFor(() => w.On(() => fontForm.Visible), "the font dialog did not open");
-                var sample = FezTermWindow.Get<Label>(options, "lblSample");
-                w.On(() =>
-                {
-                    var styles = FezTermWindow.Get<ListBox>(fontDialog, "fontstyleListBox");
-                    styles.SelectedIndex = styles.Items.IndexOf("Bold");
-                });
-                // The sample stays paintable while the font dialog is open.
-                Assert.True(w.On(() => sample.Font.GetHeight()) > 0);
-                w.On(() => FezTermWindow.Get<Button>(fontDialog, "okButton").PerformClick());
-                w.WaitFor(() => !w.On(() => fontForm.Visible), "the font dialog did not close");
-                Assert.True(w.On(() => sample.Font.GetHeight()) > 0);
-                Assert.Equal(FontStyle.Bold, w.On(() => sample.Font.Style));
-
+                InDialog(w, options, "btnBackColor", "backColorDialog", Swatch(Color.Red), "cancelButton");
+                InDialog(w, options, "btnForeColor", "foreColorDialog", Swatch(Color.Yellow), "okButton");
+                InDialog(w, options, "btnFont", "fontDialog", bold, "cancelButton");
                 FezTermWindow.Press(options, "btnOK");
-                Assert.Equal(Color.Navy, w.On(() => box.BackColor));
+                Assert.Equal(Color.White, w.On(() => box.BackColor));
                 Assert.Equal(Color.Yellow, w.On(() => box.ForeColor));
+                Assert.Equal(FontStyle.Regular, w.On(() => box.Font.Style));
+
+                // Only Bold taken this time; the sample stays paintable while the font dialog changes its font.
+                w.Click("optionsToolStripMenuItem");
+                options = FezTermWindow.OpenForm<OptionsForm>();
+                var sample = FezTermWindow.Get<Label>(options, "lblSample");
+                float height = 0;
+                InDialog(w, options, "btnFont", "fontDialog", d => { bold(d); height = sample.Font.GetHeight(); }, "okButton");
+                Assert.True(height > 0);
+                Assert.Equal(FontStyle.Bold, w.On(() => sample.Font.Style));
+                FezTermWindow.Press(options, "btnOK");
                 Assert.True(w.On(() => box.Font.GetHeight()) > 0);
                 Assert.Equal(FontStyle.Bold, w.On(() => box.Font.Style));
+
+                // What Save wrote keeps the colours this visit left alone.
+                FezTermWindow.Settings.Reload();
+                Assert.Equal(Color.White, (Color)FezTermWindow.Settings["BackColor"]);
+                Assert.Equal(Color.Yellow, (Color)FezTermWindow.Settings["ForeColor"]);
                 Assert.Equal(FontStyle.Bold, ((Font)FezTermWindow.Settings["OutputFont"]).Style);
-                Assert.Equal(Color.Navy, (Color)FezTermWindow.Settings["BackColor"]);
             }
         }
 
