@@ -81,6 +81,9 @@ namespace BoardTests
         public void Dispose()
         {
             if (!Process.HasExited) Process.Kill();
+            // Waits for the standard error reader to end too: disposed under it, its pipe's number
+            // could be reused by the next board's standard output, and the reader would steal from it.
+            Process.WaitForExit();
             Process.Dispose();
         }
     }
