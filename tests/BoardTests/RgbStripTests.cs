@@ -42,16 +42,20 @@ namespace BoardTests
         {
             var strip = new RgbStrip.RgbStrip();
             Assert.False(strip.AddRange(null));
-            Assert.Throws<IndexOutOfRangeException>(() => strip.AddRange(new RgbLed[24]));
 
             var leds = new RgbLed[25];
             leds[7] = new RgbLed(9, 8, 7, 25);
             Assert.False(strip.AddRange(leds));
 
-            // Stored by index; a Position inside the strip but unlike the index is ignored.
+            // Stored by Position, not by index.
             leds[7] = new RgbLed(9, 8, 7, 3);
             Assert.True(strip.AddRange(leds));
-            Assert.Equal(Hex(7, "09 08 07"), PushedLine(strip));
+            Assert.Equal(Hex(3, "09 08 07"), PushedLine(strip));
+
+            // An array shorter than the strip adds the LEDs it holds.
+            strip = new RgbStrip.RgbStrip();
+            Assert.True(strip.AddRange(new[] { new RgbLed(4, 5, 6, 0) }));
+            Assert.Equal(Hex(0, "04 05 06"), PushedLine(strip));
         }
     }
 }

@@ -109,16 +109,14 @@ namespace RgbStrip
             if ( leds == null )
                 return false;
 
-            // Reads exactly STRIPLEN entries, so an array shorter than 25 throws
-            // IndexOutOfRangeException.
-            for( int i = 0; i < STRIPLEN; i++ )
+            // Reads every entry of the array, whatever its length.
+            for( int i = 0; i < leds.Length; i++ )
             {
                 if( !(  leds[ i ].Position < STRIPLEN && leds[ i ].Position >= 0 ) )
                     return false;
 
-                // Each LED is stored by array index, not by its Position, so a Position that
-                // differs from its index is ignored once it passes the range check.
-                _leds[ i ] = leds[ i ];
+                // Each LED is stored by its Position, as Add stores it.
+                _leds[ leds[ i ].Position ] = leds[ i ];
             }
 
             // Only runs when every entry passed, but entries before a failing one are already
