@@ -69,7 +69,6 @@ namespace Fez.IO
 
         private void ReadLoop()
         {
-            isRunning = 1;
             // The flag is checked only between messages, because ReadLine blocks until a delimiter
             // arrives.
             while (isRunning == 1)
