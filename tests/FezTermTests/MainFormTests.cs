@@ -244,14 +244,14 @@ namespace FezTermTests
                 w.Connect(board.Link);
                 Assert.Equal("1available", board.Receive());
 
-                // With no Lync client, MainForm's reply handler throws: logged, and reading goes on.
+                // With no Lync client, the error is logged and the reply still handled.
                 Environment.SetEnvironmentVariable("LYNC_CONTACTS", null);
                 board.Send("first reply");
                 w.WaitForLog("No Lync client is running");
+                w.WaitForLog("first reply");
                 Environment.SetEnvironmentVariable("LYNC_CONTACTS", w.ContactsPath);
                 board.Send("second reply");
                 w.WaitForLog("second reply");
-                Assert.DoesNotContain("first reply", w.Log);
 
                 board.Dispose();
                 w.WaitForLog("The port " + board.Link + " has closed.");

@@ -546,11 +546,17 @@ namespace FezTerm
             CommunicatorAPI.IMessengerServices oMessengerServices = (CommunicatorAPI.IMessengerServices)oMessanger.Services;
             CommunicatorAPI.IMessengerService oMessengerService = (CommunicatorAPI.IMessengerService)oMessengerServices.PrimaryService;
             string status = null;
-            // Fetched anew on every reply, before the reply is examined. Every reply, "bye"
-            // included, therefore needs a reachable Lync client to get past this point; if it
-            // throws, the exception leaves this handler unhandled.
-            lyncClient = LyncClient.GetClient();
-            status = lyncClient.Self.Contact.GetContactInformation(ContactInformationType.Availability).ToString();
+            // Fetched anew on every reply, before the reply is examined. With no reachable Lync
+            // client the error is logged and status stays null, and the reply is still handled.
+            try
+            {
+                lyncClient = LyncClient.GetClient();
+                status = lyncClient.Self.Contact.GetContactInformation(ContactInformationType.Availability).ToString();
+            }
+            catch (Exception ex)
+            {
+                WriteLineTB(ex.Message);
+            }
             if (reply == "bye")
             {
                 try
