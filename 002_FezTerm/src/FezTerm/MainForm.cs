@@ -640,8 +640,9 @@ namespace FezTerm
                 {
                     // "off" goes out before the port closes so the board can be told to clear.
                     // Errors are swallowed here so the UI always returns to the disconnected
-                    // state, even when the port has already vanished.
-                    try { if (client.IsOpen) { client.WriteMessage("off"); client.Close(); } }
+                    // state, even when the port has already vanished; the port is closed even
+                    // when "off" cannot be written.
+                    try { if (client.IsOpen) { try { client.WriteMessage("off"); } finally { client.Close(); } } }
                     catch { }
                     // Cleared so that the next Connect builds a fresh client and serial port
                     // rather than reusing a closed one.
