@@ -103,5 +103,12 @@ namespace Microsoft.Lync.Model
         public void Subscribe(ContactSubscriptionRefreshRate refreshRate, IEnumerable<ContactInformationType> types)
         {
         }
+
+        /// <summary>
+        /// Nothing was asked for by Subscribe, so there is nothing to give up.
+        /// </summary>
+        public void Unsubscribe()
+        {
+        }
     }
 }

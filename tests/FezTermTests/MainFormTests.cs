@@ -273,6 +273,14 @@ namespace FezTermTests
                 Assert.False(client.IsOpen);
                 Assert.Equal("Disconnected", w.Status);
                 Assert.Equal("Connect", w.On(() => w.Get<Button>("btnConnect").Text));
+
+                // The user's next change, seen by Lync once it has passed FezTerm's handlers, is no
+                // longer acted on.
+                var seen = new System.Threading.ManualResetEvent(false);
+                Microsoft.Lync.Model.LyncClient.GetClient().Self.Contact.ContactInformationChanged += (s, e) => seen.Set();
+                SetSelf(w, "6500", "In a call");
+                Assert.True(seen.WaitOne(10000), "Lync saw no change");
+                Assert.DoesNotContain("Self Event", w.Log);
             }
         }
 

@@ -638,6 +638,33 @@ namespace FezTerm
             {
                 if (client != null)
                 {
+                    // The connection's Lync handlers and subscription go with it, so a later
+                    // presence change writes to no dropped client, and the next connect attaches
+                    // each handler once.
+                    if (lyncClient != null)
+                        lyncClient.Self.Contact.ContactInformationChanged -= communicator_OnMyStatusChange;
+                    if (_contactSubscriptions != null)
+                    {
+                        foreach (ContactSubscription subscription in new HashSet<ContactSubscription>(_contactSubscriptions.Values))
+                        {
+                            foreach (Contact contact in subscription.Contacts)
+                            {
+                                contact.ContactInformationChanged -= contact2_ContactInformationChanged;
+                                contact.ContactInformationChanged -= contact3_ContactInformationChanged;
+                                contact.ContactInformationChanged -= contact4_ContactInformationChanged;
+                                contact.ContactInformationChanged -= contact5_ContactInformationChanged;
+                                contact.ContactInformationChanged -= contact6_ContactInformationChanged;
+                                contact.ContactInformationChanged -= contact7_ContactInformationChanged;
+                                contact.ContactInformationChanged -= contact8_ContactInformationChanged;
+                                contact.ContactInformationChanged -= contact9_ContactInformationChanged;
+                                contact.ContactInformationChanged -= contact10_ContactInformationChanged;
+                                contact.ContactInformationChanged -= contact11_ContactInformationChanged;
+                                contact.ContactInformationChanged -= contact12_ContactInformationChanged;
+                            }
+                            subscription.Unsubscribe();
+                        }
+                        _contactSubscriptions.Clear();
+                    }
                     // "off" goes out before the port closes so the board can be told to clear.
                     // Errors are swallowed here so the UI always returns to the disconnected
                     // state, even when the port has already vanished; the port is closed even
