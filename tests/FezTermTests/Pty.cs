@@ -91,7 +91,9 @@ namespace FezTermTests
             {
                 // socat removes its link and ends the board program when it is terminated.
                 Process.Start("kill", socat.Id.ToString()).WaitForExit();
-                socat.WaitForExit(5000);
+                // Once it has ended, waits for the standard error reader too (as BoardProcess does):
+                // disposed under it, the reader could steal from the next pty's pipe.
+                if (socat.WaitForExit(5000)) socat.WaitForExit();
             }
             socat.Dispose();
         }
