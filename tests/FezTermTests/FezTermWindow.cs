@@ -19,21 +19,37 @@ namespace FezTermTests
         public MainForm Form;
         public readonly string ContactsPath = Path.GetTempFileName();
         public readonly Thread Ui;
+        private static FezTermWindow last;
 
         public FezTermWindow(params string[] contactLines)
         {
+            // A window left by an earlier test (one that opened too late, say) is closed first:
+            // a second UI thread on the X connection can deadlock both.
+            Assert.True(last == null || last.Closed(), "an earlier test's window thread still runs");
+            last = this;
             File.WriteAllLines(ContactsPath, contactLines.Length > 0 ? contactLines : new[] { Self });
             Environment.SetEnvironmentVariable("LYNC_CONTACTS", ContactsPath);
             var shown = new ManualResetEvent(false);
+            Exception failure = null;
             Ui = new Thread(() =>
             {
-                Form = new MainForm();
-                Form.Shown += (s, e) => shown.Set();
-                Application.Run(Form);
+                try
+                {
+                    Form = new MainForm();
+                    Form.Shown += (s, e) => shown.Set();
+                    Application.Run(Form);
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                    shown.Set();
+                }
             });
             Ui.SetApartmentState(ApartmentState.STA);
             Ui.Start();
-            Assert.True(shown.WaitOne(30000), "the window did not open");
+            // The first window of a run loads Windows Forms and its fonts, which a cold machine can
+            // take long over.
+            Assert.True(shown.WaitOne(120000) && failure == null, "the window did not open: " + failure);
         }
 
         /// <summary>
@@ -159,10 +175,18 @@ namespace FezTermTests
             for (int i = 0; i < 100 && dialog.Visible; i++) Thread.Sleep(100);
         }
 
+        /// <summary>
+        /// Closes the window and waits for its UI thread to end.
+        /// </summary>
+        private bool Closed()
+        {
+            if (Ui.IsAlive && Form != null && Form.IsHandleCreated) Form.BeginInvoke(new Action(() => Form.Close()));
+            return Ui.Join(10000);
+        }
+
         public void Dispose()
         {
-            if (Ui.IsAlive && Form.IsHandleCreated) Form.BeginInvoke(new Action(() => Form.Close()));
-            Ui.Join(10000);
+            Closed();
             AssignContacts();
             File.Delete(ContactsPath);
         }
