@@ -21,7 +21,7 @@ namespace FezTerm
         /// Handed to every FezTermClient this form creates. The board and the client must agree on
         /// this delimiter byte, so change it on both sides together.
         /// </summary>
-        private readonly byte delim = (byte)0xFF;
+        private readonly byte delim = 0xFF;
         private string previousCmd;
 
         /// <summary>
