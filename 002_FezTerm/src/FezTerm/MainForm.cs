@@ -541,8 +541,7 @@ namespace FezTerm
         {
             // The Messenger COM object is built for every reply, but only the call branch below
             // uses it.
-            CommunicatorAPI.Messenger oMessanger = null;
-            oMessanger = new CommunicatorAPI.Messenger();
+            CommunicatorAPI.Messenger oMessanger = new CommunicatorAPI.Messenger();
             CommunicatorAPI.IMessengerServices oMessengerServices = (CommunicatorAPI.IMessengerServices)oMessanger.Services;
             CommunicatorAPI.IMessengerService oMessengerService = (CommunicatorAPI.IMessengerService)oMessengerServices.PrimaryService;
             string status = null;
