@@ -541,8 +541,8 @@ namespace FezTerm
         {
             // The Messenger COM object is built for every reply, but only the call branch below
             // uses it.
-            CommunicatorAPI.Messenger oMessanger = new CommunicatorAPI.Messenger();
-            CommunicatorAPI.IMessengerServices oMessengerServices = (CommunicatorAPI.IMessengerServices)oMessanger.Services;
+            CommunicatorAPI.Messenger oMessenger = new CommunicatorAPI.Messenger();
+            CommunicatorAPI.IMessengerServices oMessengerServices = (CommunicatorAPI.IMessengerServices)oMessenger.Services;
             CommunicatorAPI.IMessengerService oMessengerService = (CommunicatorAPI.IMessengerService)oMessengerServices.PrimaryService;
             string status = null;
             // Fetched anew on every reply, before the reply is examined. With no reachable Lync
@@ -604,10 +604,10 @@ namespace FezTerm
                 {
                     // The user's own contact is looked up so that the call goes to their own work
                     // number. If the lookup gives null, no call is placed and "call" is not sent.
-                    CommunicatorAPI.IMessengerContact currentContact = (CommunicatorAPI.IMessengerContact)oMessanger.GetContact(oMessengerService.MySigninName, oMessanger.MyServiceId);
-                    if (oMessanger != null && currentContact != null)
+                    CommunicatorAPI.IMessengerContact currentContact = (CommunicatorAPI.IMessengerContact)oMessenger.GetContact(oMessengerService.MySigninName, oMessenger.MyServiceId);
+                    if (oMessenger != null && currentContact != null)
                     {
-                        CommunicatorAPI.IMessengerWindow oMessengerWindow = (CommunicatorAPI.IMessengerWindow)oMessanger.Phone(currentContact, CommunicatorAPI.MPHONE_TYPE.MPHONE_TYPE_WORK, currentContact[CommunicatorAPI.MPHONE_TYPE.MPHONE_TYPE_WORK]);
+                        CommunicatorAPI.IMessengerWindow oMessengerWindow = (CommunicatorAPI.IMessengerWindow)oMessenger.Phone(currentContact, CommunicatorAPI.MPHONE_TYPE.MPHONE_TYPE_WORK, currentContact[CommunicatorAPI.MPHONE_TYPE.MPHONE_TYPE_WORK]);
                         client.WriteMessage("call");
                     }
                     // Whether or not a call was placed, this branch always ends by sending the
