@@ -83,9 +83,8 @@ namespace Fez.IO
         {
             var list = new ArrayList();
             var buf = new byte[1];
-            var read = 0;
 
-            while ((read = port.Read(buf, 0, 1)) > 0)
+            while (port.Read(buf, 0, 1) > 0)
             {
                 if (buf[0] == delim) break;
                 list.Add(buf[0]);
