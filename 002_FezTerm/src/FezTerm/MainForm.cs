@@ -612,8 +612,7 @@ namespace FezTerm
                     }
                     // Whether or not a call was placed, this branch always ends by sending the
                     // literal "away" to the board.
-                    status = "away";
-                    client.WriteMessage(status);
+                    client.WriteMessage("away");
                 }
             }
             else
